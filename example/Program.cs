@@ -46,8 +46,10 @@ public static class Program
                 case "wait":
                     for (int n = (int)Math.Round(Number(arg) / FrameTime); n > 0; n--) Engine.Frame(FrameTime);
                     return true;
-                case "destroy" when GameObject.Find(arg):
-                    UnityEngine.Object.Destroy(GameObject.Find(arg));
+                case "destroy":
+                    var target = GameObject.Find(arg);
+                    if (!target) return false;
+                    UnityEngine.Object.Destroy(target);
                     return true;
                 case "collide":
                     var pair = arg.Split(' ', 2).Select(GameObject.Find).ToArray();

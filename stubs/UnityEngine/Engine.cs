@@ -31,7 +31,7 @@ namespace UnityEngine
             var behaviours = scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
             bool Live(MonoBehaviour b) => b && b.gameObject.activeInHierarchy;
 
-            foreach (var b in behaviours.Where(b => Live(b) && !b.started)) { b.started = true; b.Call("Start"); }
+            foreach (var b in behaviours) if (Live(b) && !b.started) { b.started = true; b.Call("Start"); }
             foreach (var b in behaviours) if (Live(b)) b.Call("Update");
             foreach (var b in behaviours) if (Live(b)) b.RunInvokes();
             foreach (var d in destroys.ToArray())
