@@ -10,7 +10,6 @@ public static class Program
 {
     const float FrameTime = 1 / 30f;
     const string Help = "commands: click X Y | key NAME | wait SECONDS | destroy NAME | collide NAME OTHER | level N";
-    static readonly string[] Parts = { "Sparks", "Flame", "EnemyAudio" };
 
     public static void Main(string[] args)
     {
@@ -77,7 +76,7 @@ public static class Program
         if (!ai) return;
         Console.WriteLine($"player health {ai.playerObject.playerHealth:0.00}, active {ai.playerObject.gameObject.activeSelf}");
         foreach (var enemy in Engine.scene.Where(g => g.animation && g.activeSelf))
-            Console.WriteLine($"  {enemy.name} plays {enemy.animation.playing}; on: {string.Join(" ", Parts.Where(p => enemy.transform.Find(p).gameObject.activeSelf))}");
+            Console.WriteLine($"  {enemy.name} plays {enemy.animation.playing}; on: {string.Join(" ", Scenes.EnemyParts.Where(p => enemy.transform.Find(p).gameObject.activeSelf))}");
         var tanks = Enumerable.Range(0, ai.miniTankArray.Length).Where(t => ai.miniTankArray[t] && ai.miniTankArray[t].activeSelf);
         Console.WriteLine($"mini tanks active: [{string.Join(" ", tanks)}], sparks in flight {Engine.scene.Count(g => g.name == "Sparks(Clone)")}, checkpoint clear {CharacterEnemyAI.isCheckPointsClear}");
     }

@@ -3,6 +3,7 @@ using UnityEngine;
 
 public static class Scenes
 {
+    public static readonly string[] EnemyParts = { "Sparks", "Flame", "EnemyAudio" };
     static readonly string[] Checkpoints = { "first", "second", "third", "forth", "fifth", "sixth", "seventh", "eighth", "ninth", "tenth", "eleventh" };
 
     public static void Build(int level)
@@ -82,7 +83,7 @@ public static class Scenes
         var enemy = new GameObject(name);
         enemy.transform.position = place;
         enemy.AddComponent<Animation>();
-        foreach (var part in new[] { "Sparks", "Flame", "EnemyAudio" })
+        foreach (var part in EnemyParts)
         {
             var child = new GameObject(part);
             child.transform.parent = enemy.transform;

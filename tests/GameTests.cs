@@ -5,8 +5,6 @@ using Xunit;
 
 public class GameTests
 {
-    static readonly string[] Effects = { "Sparks", "Flame", "EnemyAudio" };
-
     // Waits until the checkpoint's 8 enemies are in, destroys them, and steps on until the checkpoint is clear.
     static void ClearWave(int checkpoint)
     {
@@ -139,7 +137,7 @@ public class GameTests
         Game.Run("wait 2.5", "key Escape");
         var enemies = Game.ActiveEnemies;
         Assert.All(enemies, e => Assert.Equal("Default", e.animation.playing));
-        Assert.DoesNotContain(enemies, e => Effects.Any(part => Game.On(e, part)));
+        Assert.DoesNotContain(enemies, e => Scenes.EnemyParts.Any(part => Game.On(e, part)));
         var health = Game.Health;
         Game.Run("wait 8");
         Assert.Equal(health, Game.Health);
