@@ -65,73 +65,73 @@ using UnityEngine;
     {
         
         //first point checkpoint
-        if (!isEnemyActive[0] && !((Time.time <= 2)))
+        if (!isEnemyActive[0] && Time.time > 2)
         
             OnFirstPointsEnemyActive();
         
 
         //second point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[1] && !((Time.time <= 4)))
+        if (waypoint.isNextPointActive && !isEnemyActive[1] && Time.time > 4)
             OnSecondPointsEnemyActive();
 
         //third point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[2])
+        if (waypoint.isNextPointActive && !isEnemyActive[2])
         {
             OnMiniTankActiveIndex(0);
             OnThirdPointsEnemyActive();
         }
 
         //forth point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[3])
+        if (waypoint.isNextPointActive && !isEnemyActive[3])
         {
             OnMiniTankActiveIndex(1);
             OnForthPointsEnemyActive();
         }
 
         //fifth point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[4])
+        if (waypoint.isNextPointActive && !isEnemyActive[4])
         {
             OnMiniTankActiveIndex(2);
             OnFifthPointsEnemyActive();
         }
 
         //sixth point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[5])
+        if (waypoint.isNextPointActive && !isEnemyActive[5])
         {
             OnMiniTankActiveIndex(3);
             OnSixthPointsEnemyActive();
         }
 
         //seventh point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[6])
+        if (waypoint.isNextPointActive && !isEnemyActive[6])
         {
             OnMiniTankActiveIndex(4);
             OnSeventhPointsEnemyActive();
         }
 
         //eighth point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[7])
+        if (waypoint.isNextPointActive && !isEnemyActive[7])
         {
             OnMiniTankActiveIndex(5);
             OnEighthPointsEnemyActive();
         }
 
         //ninth point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[8])
+        if (waypoint.isNextPointActive && !isEnemyActive[8])
         {
             OnMiniTankActiveIndex(7);
             OnNinthPointsEnemyActive();
         }
 
         //tenth point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[9])
+        if (waypoint.isNextPointActive && !isEnemyActive[9])
         {
             OnMiniTankActiveIndex(8);
             OnTenthPointsEnemyActive();
         }
 
         //eleventh point checkpoint
-        if ((bool)(waypoint.isNextPointActive) && !isEnemyActive[10])
+        if (waypoint.isNextPointActive && !isEnemyActive[10])
         {
             OnEleventhPointsEnemyActive();
         }
@@ -217,7 +217,7 @@ using UnityEngine;
 
     public virtual void StartEffects()
     {
-        int randEnemyEffectEffect = (int)UnityEngine.Random.Range(0, 8);
+        int randEnemyEffectEffect = UnityEngine.Random.Range(0, 8);
 
         CancelInvoke("spark");
 
@@ -235,7 +235,7 @@ using UnityEngine;
                             enemyAudio.gameObject.SetActive(true);
                         }
                     }
-                    int randPlayEnemyEffect = (int)UnityEngine.Random.Range(0, 2);
+                    int randPlayEnemyEffect = UnityEngine.Random.Range(0, 2);
 
                     if (enemyWaypoints[randEnemyEffectEffect].animation.IsPlaying("Dayingonbelt"))
                         continue;
@@ -276,7 +276,7 @@ using UnityEngine;
 
     public virtual void spark()
     {
-        int randEnemyEffectEffect = (int)UnityEngine.Random.Range(0, 8);
+        int randEnemyEffectEffect = UnityEngine.Random.Range(0, 8);
         if (!PlayerRotation.isPause)
         {
             for (var i = 0; i < NUMBER_OF_CHARACTER_ENEMY; i++)
@@ -368,10 +368,10 @@ using UnityEngine;
 			enemyWaypoints[i].animation.Play("Fire");
         }
         isEnemyActive[0] = true;
-        InvokeRepeating("EnemyActive", (float)7, (float)6);
-        InvokeRepeating("StartEffects", (float)1, 0.3F);
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)(0), (float)1);
+        InvokeRepeating("EnemyActive", 7, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
 
     }
 
@@ -392,10 +392,10 @@ using UnityEngine;
         }
         isEnemyActive[1] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)7, (float)6);
-        InvokeRepeating("StartEffects", (float)1, 0.3F);
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)(0), (float)1);
+        InvokeRepeating("EnemyActive", 7, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
 
     }
 
@@ -418,10 +418,10 @@ using UnityEngine;
 
         isEnemyActive[2] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)7, (float)6);
-        InvokeRepeating("StartEffects", (float)1, 0.3F);
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)(0), (float)1);
+        InvokeRepeating("EnemyActive", 7, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
 
     }
 
@@ -443,10 +443,10 @@ using UnityEngine;
 
         isEnemyActive[3] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)7, (float)6);
-        InvokeRepeating("StartEffects", (float)1, 0.3F);
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)(0), (float)1);
+        InvokeRepeating("EnemyActive", 7, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
     }
 
     public virtual void OnFifthPointsEnemyActive()
@@ -467,10 +467,10 @@ using UnityEngine;
 
         isEnemyActive[4] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)7, (float)6);
-        InvokeRepeating("StartEffects", (float)1, 0.3F);
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)(0), (float)1);
+        InvokeRepeating("EnemyActive", 7, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
     }
 
     public virtual void OnSixthPointsEnemyActive()
@@ -491,10 +491,10 @@ using UnityEngine;
 
         isEnemyActive[5] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)8, (float)6);
-        InvokeRepeating("StartEffects", (float)1, 0.3F);
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)(0), (float)1);
+        InvokeRepeating("EnemyActive", 8, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
 
     }
 
@@ -516,10 +516,10 @@ using UnityEngine;
 
         isEnemyActive[6] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)8, (float)6);
-        InvokeRepeating("StartEffects", (float)1, 0.3F);
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)(0), (float)1);
+        InvokeRepeating("EnemyActive", 8, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
     }
 
     public virtual void OnEighthPointsEnemyActive()
@@ -535,10 +535,10 @@ using UnityEngine;
 
         isEnemyActive[7] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)(12), 6);
-        InvokeRepeating("StartEffects", (float)1, (float)(0.3));
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)0, (float)1);
+        InvokeRepeating("EnemyActive", 12, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
 
     }
 
@@ -560,10 +560,10 @@ using UnityEngine;
 
         isEnemyActive[8] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)(9), 6);
-        InvokeRepeating("StartEffects", (float)1, (float)(0.3));
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)0, (float)1);
+        InvokeRepeating("EnemyActive", 9, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
     }
 
     public virtual void OnTenthPointsEnemyActive()
@@ -585,10 +585,10 @@ using UnityEngine;
 
         isEnemyActive[9] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)(8), (float)6);
-        InvokeRepeating("StartEffects", (float)1, (float)(0.3));
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)0, (float)1);
+        InvokeRepeating("EnemyActive", 8, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
     }
 
     public virtual void OnEleventhPointsEnemyActive()
@@ -609,10 +609,10 @@ using UnityEngine;
 
         isEnemyActive[10] = true;
         waypoint.isNextPointActive = false;
-        InvokeRepeating("EnemyActive", (float)9, (float)6);
-        InvokeRepeating("StartEffects", (float)1, (float)0.3);
-        InvokeRepeating("StopEffects", (float)2, (float)2);
-        InvokeRepeating("AllEnemyDestroy", (float)0, (float)1);
+        InvokeRepeating("EnemyActive", 9, 6);
+        InvokeRepeating("StartEffects", 1, 0.3F);
+        InvokeRepeating("StopEffects", 2, 2);
+        InvokeRepeating("AllEnemyDestroy", 0, 1);
 
     }
 
