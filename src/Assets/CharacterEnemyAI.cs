@@ -301,7 +301,7 @@ using UnityEngine;
 
 
                 Vector3 dir = (spark.gameObject.transform.position - SPlayerRotation.enemyFirePos.gameObject.transform.position).normalized;
-                GameObject spart = (GameObject) Instantiate(SparkPrefab, flame.gameObject.transform.position, flame.gameObject.transform.rotation);
+                GameObject sparkClone = (GameObject) Instantiate(SparkPrefab, flame.gameObject.transform.position, flame.gameObject.transform.rotation);
                 if(PlayerPrefs.GetString("SoundOn") == "True")
                 {
                     Transform enemyAudio = enemyWaypoints[randEnemyEffectEffect].transform.Find("EnemyAudio");
@@ -309,9 +309,9 @@ using UnityEngine;
                 }
                 flame.gameObject.SetActive(true);
 
-                spart.rigidbody.velocity = -dir * 60;
+                sparkClone.rigidbody.velocity = -dir * 60;
 
-                Destroy(spart, 0.7F);
+                Destroy(sparkClone, 0.7F);
             }
         }
     }
