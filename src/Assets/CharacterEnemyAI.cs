@@ -167,7 +167,7 @@ using UnityEngine;
     {
         if (!PlayerRotation.isPause)
         {
-            if (nextEnemyActive >= 8)
+            if (nextEnemyActive >= NUMBER_OF_CHARACTER_ENEMY)
                 CancelInvoke("EnemyActive");
 
             for (var i = 0; i < nextEnemyActive; i++)
@@ -217,7 +217,7 @@ using UnityEngine;
 
     public virtual void StartEffects()
     {
-        int randEnemyEffectEffect = UnityEngine.Random.Range(0, 8);
+        int randEnemyEffectEffect = UnityEngine.Random.Range(0, NUMBER_OF_CHARACTER_ENEMY);
 
         CancelInvoke("spark");
 
@@ -276,7 +276,7 @@ using UnityEngine;
 
     public virtual void spark()
     {
-        int randEnemyEffectEffect = UnityEngine.Random.Range(0, 8);
+        int randEnemyEffectEffect = UnityEngine.Random.Range(0, NUMBER_OF_CHARACTER_ENEMY);
         if (!PlayerRotation.isPause)
         {
             for (var i = 0; i < NUMBER_OF_CHARACTER_ENEMY; i++)
