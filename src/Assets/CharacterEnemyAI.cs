@@ -199,9 +199,6 @@ using UnityEngine;
 
                 if (Physics.Raycast(enemyWaypoints[i].transform.position + new Vector3(0, 1, 0), ray, out hit))
                 {
-                    Vector3 hitting = hit.point - enemyWaypoints[i].transform.position;
-                    Vector3 reflection = Vector3.Reflect(hitting, hit.normal);
-
                     Debug.DrawLine(enemyWaypoints[i].transform.position, hit.point, Color.red);
                     if (hit.collider.tag == "Player")
                     {

@@ -17,7 +17,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
         public Vector3 normalized => this * (1 / MathF.Sqrt(Dot(this, this)));
-        public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal) => inDirection - inNormal * (2 * Dot(inDirection, inNormal));
     }
 
     public struct Quaternion { public static Quaternion identity => new Quaternion(); }
@@ -46,7 +45,7 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Vector3 point, normal;
+        public Vector3 point;
         public Collider collider;
     }
 
@@ -68,7 +67,6 @@ namespace UnityEngine
                 if (disc < 0 || t < 0 || t >= nearest) continue;
                 nearest = t;
                 hitInfo.point = origin + d * t;
-                hitInfo.normal = (hitInfo.point - c.transform.position).normalized;
                 hitInfo.collider = c;
             }
             return hitInfo.collider;
